@@ -103,7 +103,6 @@ namespace NetCallerID
             logger.Info("Incoming Number:\t" + callInformation.originalNumber + "\r\n");
 
 
-            callInformation = new CallerInformation();
             callInformation.number = callInformation.originalNumber;
             callInformation.time = System.DateTime.Now;
             callInformation.dataConnectionType = GetCellularConnectionType();
