@@ -74,7 +74,7 @@ public static class Phone
                 if (box.GetType().Name == "MessageBoxForm" && box.Visible)
                 {
                     texts.Add((string)box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(box));
-                    box.DialogResult = answers[texts.Count - 1];
+                    box.DialogResult = texts.Count <= answers.Length ? answers[texts.Count - 1] : DialogResult.Cancel;
                     break;
                 }
             }

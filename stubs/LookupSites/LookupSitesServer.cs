@@ -74,7 +74,7 @@ namespace LookupSites
 
         private string[] find(string kind, params string[] keys)
         {
-            return records.FirstOrDefault(r => r[0] == kind && r.Length > keys.Length && keys.Select((k, i) => r[i + 1] == k).All(m => m));
+            return records.FirstOrDefault(r => r[0] == kind && r.Length > keys.Length && !keys.Where((k, i) => r[i + 1] != k).Any());
         }
 
         private static string html(string body)
