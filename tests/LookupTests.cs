@@ -25,7 +25,7 @@ public class LookupTests
     [InlineData("(415) 555-1212", "415", "555", "415 555-1212")]
     [InlineData("Dentist <4155550100>", "415", "555", "4155550100")]
     [InlineData("14155551212", "415", "555", "4155551212")]
-    [InlineData("+14155551212", "141", "555", "14155551212")]
+    [InlineData("+14155551212", "415", "555", "4155551212")]
     [InlineData("5551212", "", "", "5551212")]
     public void NumbersAreParsedInEveryForm(string original, string areaCode, string prefix, string number)
     {
@@ -51,7 +51,7 @@ public class LookupTests
         CallerInformation caller = lookup("(800) 555-0199");
         Assert.Equal("medium", caller.confidenceRating);
         Assert.False(caller.errorStatus);
-        Assert.Contains("<b>Name:</b><Not Found>", caller.toXML());
+        Assert.Contains("<b>Name:</b>&lt;Not Found&gt;", caller.toXML());
         Assert.Equal(new[] { "Toll Free", "Toll Free Service", "Toll Free" }, new[] { caller.cityLocation, caller.telcoName, caller.telcoType });
     }
 

@@ -694,7 +694,7 @@ namespace NetCallerID
          }
          else
          {
-            stringBuilder.Append("<b>Name:</b><Not Found><br>");
+            stringBuilder.Append("<b>Name:</b>&lt;Not Found&gt;<br>");
          }
          // The address block depends on streetAddress alone. streetName, city or state may be null
          // and then render as empty text in both the label and the map link.

@@ -32,9 +32,8 @@ namespace NetCallerID
             try
             {
                 XmlSerializer serializer = new XmlSerializer(typeof(Configuration));
-                TextReader reader = new StreamReader(Constants.configFile);
-                configuration = (Configuration)serializer.Deserialize(reader);
-                reader.Close();
+                using (TextReader reader = new StreamReader(Constants.configFile))
+                    configuration = (Configuration)serializer.Deserialize(reader);
             }
             catch (Exception ex)
             {
@@ -223,15 +222,15 @@ namespace NetCallerID
             try
             {
                 // Here the area code and prefix are taken as the three and then the next three
-                // characters right after the plus sign.
+                // characters after the plus sign and the country code 1.
                 if (sbNumber.ToString().Contains("+"))
                 {
                     int countryCode = sbNumber.ToString().IndexOf("+");
 
-                    callInformation.areaCode = sbNumber.ToString().Substring(countryCode + 1, 3);
-                    callInformation.prefix = sbNumber.ToString().Substring(countryCode + 4, 3);
+                    callInformation.areaCode = sbNumber.ToString().Substring(countryCode + 2, 3);
+                    callInformation.prefix = sbNumber.ToString().Substring(countryCode + 5, 3);
 
-                    sbNumber.Remove(0, countryCode + 1);
+                    sbNumber.Remove(0, countryCode + 2);
 
                 }
 
@@ -368,6 +367,7 @@ namespace NetCallerID
             {
                 MessageBox.Show("No name found. Unable to add to contact book.", "Add Contact", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
                 logger.Info("No name found in callerInformation, unable to add to contact book.");
+                outlook.Dispose();
                 return false;
             }
             else
@@ -430,6 +430,7 @@ namespace NetCallerID
                 }
 
             }
+            outlook.Dispose();
             return true;
                 
         }
@@ -442,7 +443,7 @@ namespace NetCallerID
             string r = "Cellular";
             // According to  http://msdn.microsoft.com/en-us/library/microsoft.windowsmobile.status.systemstate_members(VS.90).aspx 
             // This API is only supported on WM 5.0 and higher devices. 
-            if (Environment.OSVersion.Version.Major > 5)
+            if (Environment.OSVersion.Version.Major >= 5)
             {
                 // The first flag that is set wins, so the order of these checks decides the label
                 // if several report as connected.

@@ -49,10 +49,12 @@ namespace Microsoft.WindowsMobile.PocketOutlook
         public ContactCollection Items { get { return items; } }
     }
 
-    public class OutlookSession
+    public class OutlookSession : IDisposable
     {
         private static ContactFolder contacts = new ContactFolder();
 
         public ContactFolder Contacts { get { return contacts; } }
+
+        public void Dispose() { }
     }
 }
