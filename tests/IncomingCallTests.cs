@@ -4,7 +4,7 @@ using System.Threading;
 using NetCallerID;
 using Xunit;
 
-// The incoming-call start of 001_NetCallerID and the phone's state that it rests on.
+// The incoming-call start of NetCallerID and the phone's state that it rests on.
 public class IncomingCallTests
 {
     public IncomingCallTests()
