@@ -471,7 +471,6 @@ namespace NetCallerID
          DateTime time)
       {
          this.fullname = fullname;
-         this.lastname = this.lastname;
          this.originalNumber = number;
          this.callerType = callerType;
          this.time = time;
@@ -564,10 +563,9 @@ namespace NetCallerID
          stringBuilder.Append("<b>Number: </b>(415) 555-1212<br>");
          stringBuilder.Append("<b>Name: </b>John Smith<br>");
          stringBuilder.Append("<b>Address:</b>   1212 Geary, San Francisco California                    ");
-         StringBuilder stringBuilder1 = stringBuilder;
          // streetAddress, streetName, city and state are not set here. If they are null, the map
          // query is just the '+' joiners.
-         string[] str = new string[] {
+         string[] parts = new string[] {
 				"<a href=\"http://m.live.com/CommonPage.aspx?q=",
 				EncodeUrlPart(this.streetAddress),
 				"+",
@@ -578,14 +576,13 @@ namespace NetCallerID
 				EncodeUrlPart(this.state),
 				"&d=allloc&dl=&a=results&MID=1\">Find on Map</a><br>"
 			};
-         stringBuilder1.Append(string.Concat(str));
+         stringBuilder.Append(string.Concat(parts));
          stringBuilder.Append("<b>City Location: </b>Richmond District<br>");
          stringBuilder.Append("<b>No caller or FTC Complaints</b><br>");
          stringBuilder.Append("<b>Associated Relatives:   </b><br>");
          stringBuilder.Append("Barbara Smith (Age 52)<br>Tony Smith (Age 23)<br>");
          stringBuilder.Append("<br><b>Other Searches</b><hr>");
-         StringBuilder stringBuilder2 = stringBuilder;
-         str = new string[] {
+         parts = new string[] {
 				"<a href=\"http://criminalsearches.com/summary.aspx?input=name&fn=",
 				EncodeUrlPart(this.firstname),
 				"&ln=",
@@ -594,9 +591,8 @@ namespace NetCallerID
 				EncodeUrlPart(this.state),
 				"&zip=\">Criminal Search</a><br>"
 			};
-         stringBuilder2.Append(string.Concat(str));
-         StringBuilder stringBuilder3 = stringBuilder;
-         str = new string[] {
+         stringBuilder.Append(string.Concat(parts));
+         parts = new string[] {
 				"<a href=\"http://www.pipl.com/search/?FirstName=",
 				EncodeUrlPart(this.firstname),
 				"&LastName=",
@@ -607,18 +603,17 @@ namespace NetCallerID
 				EncodeUrlPart(this.state),
 				"&Country=US&CategoryID=2&Interface=2\">PIPL Search</a><br>"
 			};
-         stringBuilder3.Append(string.Concat(str));
+         stringBuilder.Append(string.Concat(parts));
          // This link uses the number field, not the (415) number shown above it.
          stringBuilder.Append("<a href=\"http://www.veromi.net/Summary.asp?vw=People&Search=People&Input=Phone&Image2.x=0&Image2.y=0&phone=" + EncodeUrlPart(this.number) + "\">Veromi</a><br>");
-         StringBuilder stringBuilder4 = stringBuilder;
-         str = new string[] {
+         parts = new string[] {
 				"<a href=\"http://www.123people.com/s/",
 				EncodeUrlPart(this.firstname),
 				"+",
 				EncodeUrlPart(this.lastname),
 				"\">123 people</a><br>"
 			};
-         stringBuilder4.Append(string.Concat(str));
+         stringBuilder.Append(string.Concat(parts));
          stringBuilder.Append("<a href=\"http://whocallsme.com/Phone-Number.aspx/" + EncodeUrlPart(this.number) + "\">Who Calls Me?</a><br>");
          return stringBuilder.ToString();
       }
@@ -700,8 +695,7 @@ namespace NetCallerID
          // and then render as empty text in both the label and the map link.
          if (this.streetAddress != null)
          {
-            var sb = stringBuilder;
-            string[] value = new string[] {
+            string[] parts = new string[] {
 					"<b>Address:</b>   ",
 					EncodeHtml(this.streetAddress),
 					" ",
@@ -712,9 +706,8 @@ namespace NetCallerID
 					EncodeHtml(this.state),
 					" "
 				};
-            sb.Append(string.Concat(value));
-            sb = stringBuilder;
-            value = new string[] {
+            stringBuilder.Append(string.Concat(parts));
+            parts = new string[] {
 					"<a href=\"http://m.live.com/CommonPage.aspx?q=",
 					EncodeUrlPart(this.streetAddress),
 					"+",
@@ -725,7 +718,7 @@ namespace NetCallerID
 					EncodeUrlPart(this.state),
 					"&d=allloc&dl=&a=results&MID=1\">Find on Map</a><br>"
 				};
-            sb.Append(string.Concat(value));
+            stringBuilder.Append(string.Concat(parts));
          }
          if (this.cityLocation != null)
          {
@@ -755,9 +748,9 @@ namespace NetCallerID
              this.relatives.Count > 0)
          {
             stringBuilder.Append("<b>Associated Relatives:   </b><br>");
-            foreach (object obj in this.relatives)
+            foreach (object relative in this.relatives)
             {
-               stringBuilder.Append(EncodeHtml(obj) + "<br>");
+               stringBuilder.Append(EncodeHtml(relative) + "<br>");
             }
          }
          if (this.otherNumbers != null &&
@@ -765,9 +758,9 @@ namespace NetCallerID
          {
             stringBuilder.Append("<b>Associated Phone Numbers:    </b><br>");
             // All other numbers go on one line, separated by spaces.
-            foreach (object result in this.otherNumbers)
+            foreach (object otherNumber in this.otherNumbers)
             {
-               stringBuilder.Append(EncodeHtml(result) + " ");
+               stringBuilder.Append(EncodeHtml(otherNumber) + " ");
             }
             stringBuilder.Append("<br>");
          }
@@ -776,8 +769,7 @@ namespace NetCallerID
          if (this.firstname != null || this.lastname != null)
          {
             stringBuilder.Append("<br><b>Other Searches</b><hr>");
-            StringBuilder sb = stringBuilder;
-            string[] value = new string[] {
+            string[] parts = new string[] {
 					"<a href=\"http://criminalsearches.com/summary.aspx?input=name&fn=",
 					EncodeUrlPart(this.firstname),
 					"&ln=",
@@ -786,9 +778,8 @@ namespace NetCallerID
 					EncodeUrlPart(this.state),
 					"&zip=\">Criminal Search</a><br>"
 				};
-            sb.Append(string.Concat(value));
-            sb = stringBuilder;
-            value = new string[] {
+            stringBuilder.Append(string.Concat(parts));
+            parts = new string[] {
 					"<a href=\"http://www.pipl.com/search/?FirstName=",
 					EncodeUrlPart(this.firstname),
 					"&LastName=",
@@ -799,19 +790,18 @@ namespace NetCallerID
 					EncodeUrlPart(this.state),
 					"&Country=US&CategoryID=2&Interface=2\">PIPL Search</a><br>"
 				};
-            sb.Append(string.Concat(value));
+            stringBuilder.Append(string.Concat(parts));
             // The Veromi and Who Calls Me links are keyed on number. When only originalNumber was
             // set, for example by the four-argument constructor, the phone value is empty.
             stringBuilder.Append("<a href=\"http://www.veromi.net/Summary.asp?vw=People&Search=People&Input=Phone&Image2.x=0&Image2.y=0&phone=" + EncodeUrlPart(this.number) + "\">Veromi</a><br>");
-            sb = stringBuilder;
-            value = new string[] {
+            parts = new string[] {
 					"<a href=\"http://www.123people.com/s/",
 					EncodeUrlPart(this.firstname),
 					"+",
 					EncodeUrlPart(this.lastname),
 					"\">123 people</a><br>"
 				};
-            sb.Append(string.Concat(value));
+            stringBuilder.Append(string.Concat(parts));
             stringBuilder.Append("<a href=\"http://whocallsme.com/Phone-Number.aspx/" + EncodeUrlPart(this.number) + "\">Who Calls Me?</a><br>");
          }
          stringBuilder.Append("</font></body></html>");
@@ -857,10 +847,10 @@ namespace NetCallerID
              this.relatives.Count > 0)
          {
             stringBuilder.Append("Associated Relatives:\r");
-            foreach (object obj in this.relatives)
+            foreach (object relative in this.relatives)
             {
                // Each relative is written with its ToString. A null entry leaves an empty line.
-               stringBuilder.Append(obj + "\r");
+               stringBuilder.Append(relative + "\r");
             }
          }
          contact.Body = stringBuilder.ToString();
