@@ -203,8 +203,8 @@ namespace NetCallerID
             }
             if (sbNumber.ToString().Contains(")"))
             {
-                int openPar = sbNumber.ToString().IndexOf(")");
-                sbNumber.Remove(openPar, 1);
+                int closePar = sbNumber.ToString().IndexOf(")");
+                sbNumber.Remove(closePar, 1);
 
             }
 
@@ -280,9 +280,6 @@ namespace NetCallerID
 
         public void lookupCallerUSA(CallerInformation callInformation, bool writeLog)
         {
-
-            StringBuilder sb = new StringBuilder();
-            StringBuilder sbName = new StringBuilder();
 
             // Medium is the default. It is raised to high only by a Google or White Pages hit.
             callInformation.confidenceRating = "medium";
@@ -435,12 +432,12 @@ namespace NetCallerID
                 
         }
 
-        //Returns a string representing the of the currently running
+        //Returns a string representing the type of the currently running
         //data connection. Should return things like WIFI, WAN, GPRS, EVDO, etc. 
         public static string GetCellularConnectionType()
         {
             // This is returned when the OS check fails or no specific cellular flag is set.
-            string r = "Cellular";
+            string connectionType = "Cellular";
             // According to  http://msdn.microsoft.com/en-us/library/microsoft.windowsmobile.status.systemstate_members(VS.90).aspx 
             // This API is only supported on WM 5.0 and higher devices. 
             if (Environment.OSVersion.Version.Major >= 5)
@@ -448,24 +445,24 @@ namespace NetCallerID
                 // The first flag that is set wins, so the order of these checks decides the label
                 // if several report as connected.
                 if (Microsoft.WindowsMobile.Status.SystemState.CellularSystemConnectedGprs)
-                    r = "GPRS";
+                    connectionType = "GPRS";
                 else if (Microsoft.WindowsMobile.Status.SystemState.CellularSystemConnected1xrtt)
-                    r = "1XRTT";
+                    connectionType = "1XRTT";
                 else if (Microsoft.WindowsMobile.Status.SystemState.CellularSystemConnectedEvdo)
-                    r = "EVDO";
+                    connectionType = "EVDO";
                 else if (Microsoft.WindowsMobile.Status.SystemState.CellularSystemConnectedEdge)
-                    r = "EDGE";
+                    connectionType = "EDGE";
                 else if (Microsoft.WindowsMobile.Status.SystemState.CellularSystemConnectedUmts)
-                    r = "UMTS";
+                    connectionType = "UMTS";
                 else if (Microsoft.WindowsMobile.Status.SystemState.CellularSystemConnectedEvdv)
-                    r = "EVDV";
+                    connectionType = "EVDV";
                 else if (Microsoft.WindowsMobile.Status.SystemState.CellularSystemConnectedHsdpa)
-                    r = "HSDPA";
+                    connectionType = "HSDPA";
                 else if (Microsoft.WindowsMobile.Status.SystemState.CellularSystemConnectedCsd)
-                    r = "CSD";
+                    connectionType = "CSD";
             }
 
-            return r;
+            return connectionType;
         }
     }
 
