@@ -115,7 +115,7 @@ namespace NetCallerIDStandAlone
       this.updateListButton.Size = new System.Drawing.Size(99, 33);
       this.updateListButton.TabIndex = 23;
       this.updateListButton.Text = "Rescan";
-      this.updateListButton.Click += new System.EventHandler(this.pastCallButton_Click);
+      this.updateListButton.Click += new System.EventHandler(this.updateListButton_Click);
       // 
       // headerContactTextBox
       // 
@@ -157,7 +157,7 @@ namespace NetCallerIDStandAlone
       this.lookupButton.Size = new System.Drawing.Size(84, 33);
       this.lookupButton.TabIndex = 27;
       this.lookupButton.Text = "Lookup";
-      this.lookupButton.Click += new System.EventHandler(this.pastCallsList_Click);
+      this.lookupButton.Click += new System.EventHandler(this.lookupButton_Click);
       // 
       // pastCallListView
       // 

@@ -45,7 +45,7 @@ namespace NetCallerIDStandAlone
         NetCallerID.Common.addToContacts(callInformation, true);
     }
 
-    public void pastCallsList_Click(object sender, EventArgs e)
+    public void lookupButton_Click(object sender, EventArgs e)
     {
       if (pastCallListView.FocusedItem == null)
         return;
@@ -85,7 +85,7 @@ namespace NetCallerIDStandAlone
     {
     }
 
-    private void pastCallButton_Click(object sender, EventArgs e)
+    private void updateListButton_Click(object sender, EventArgs e)
     {
       populatePastCallList((int)pastCallsUpDown.Value);
     }
@@ -100,36 +100,36 @@ namespace NetCallerIDStandAlone
       pastCallListView.BeginUpdate();
 
       int counter = 0;
-      foreach(OpenNETCF.Phone.CallLogEntry t in calls)
+      foreach(OpenNETCF.Phone.CallLogEntry entry in calls)
       {                                
         // count comes from pastCallsUpDown, which runs from 0 to 500 in steps of 5; 0 leaves the
         // list empty.
-        if (counter == (int)count)
+        if (counter == count)
           break;
-        if (t.CallType == OpenNETCF.Phone.CallType.Missed)
+        if (entry.CallType == OpenNETCF.Phone.CallType.Missed)
         {
-          if (t.Name == null)
-            pastCallListView.Items.Insert(counter, new ListViewItem(new string[] { "<Not in Address Book>", t.Number, t.StartTime.ToString("t"), t.StartTime.ToString("d") }));
+          if (entry.Name == null)
+            pastCallListView.Items.Insert(counter, new ListViewItem(new string[] { "<Not in Address Book>", entry.Number, entry.StartTime.ToString("t"), entry.StartTime.ToString("d") }));
           else
-            pastCallListView.Items.Insert(counter, new ListViewItem(new string[] { t.Name, t.Number, t.StartTime.ToString("t"), t.StartTime.ToString("d") }));                             
+            pastCallListView.Items.Insert(counter, new ListViewItem(new string[] { entry.Name, entry.Number, entry.StartTime.ToString("t"), entry.StartTime.ToString("d") }));                             
           // Image indices follow callingImageList order: 0 incoming, 1 outgoing, 2 missed.
           pastCallListView.Items[counter].ImageIndex = 2;
         }
-        else if (t.CallType == OpenNETCF.Phone.CallType.Incoming)
+        else if (entry.CallType == OpenNETCF.Phone.CallType.Incoming)
         {
-          if (t.Name == null)
-            pastCallListView.Items.Insert(counter, new ListViewItem(new string[] { "<Not in Address Book>", t.Number, t.StartTime.ToString("t"), t.StartTime.ToString("d") }));
+          if (entry.Name == null)
+            pastCallListView.Items.Insert(counter, new ListViewItem(new string[] { "<Not in Address Book>", entry.Number, entry.StartTime.ToString("t"), entry.StartTime.ToString("d") }));
           else
-            pastCallListView.Items.Insert(counter, new ListViewItem(new string[] { t.Name, t.Number, t.StartTime.ToString("t"), t.StartTime.ToString("d") }));
+            pastCallListView.Items.Insert(counter, new ListViewItem(new string[] { entry.Name, entry.Number, entry.StartTime.ToString("t"), entry.StartTime.ToString("d") }));
 
           pastCallListView.Items[counter].ImageIndex = 0;
         }
-        else if (t.CallType == OpenNETCF.Phone.CallType.Outgoing)
+        else if (entry.CallType == OpenNETCF.Phone.CallType.Outgoing)
         {
-          if (t.Name == null)
-            pastCallListView.Items.Insert(counter, new ListViewItem(new string[] { "<Not in Address Book>", t.Number, t.StartTime.ToString("t"), t.StartTime.ToString("d") }));
+          if (entry.Name == null)
+            pastCallListView.Items.Insert(counter, new ListViewItem(new string[] { "<Not in Address Book>", entry.Number, entry.StartTime.ToString("t"), entry.StartTime.ToString("d") }));
           else
-            pastCallListView.Items.Insert(counter, new ListViewItem(new string[] { t.Name, t.Number, t.StartTime.ToString("t"), t.StartTime.ToString("d") }));
+            pastCallListView.Items.Insert(counter, new ListViewItem(new string[] { entry.Name, entry.Number, entry.StartTime.ToString("t"), entry.StartTime.ToString("d") }));
 
           pastCallListView.Items[counter].ImageIndex = 1;
         }
@@ -137,7 +137,7 @@ namespace NetCallerIDStandAlone
 
         // Added for every entry, even call types not shown above, so a skipped type would leave
         // the two lists out of step.
-        callInformationList.Insert(counter, new NetCallerID.CallerInformation(t.Name, t.Number, t.CallType.ToString(), t.StartTime));
+        callInformationList.Insert(counter, new NetCallerID.CallerInformation(entry.Name, entry.Number, entry.CallType.ToString(), entry.StartTime));
         counter++;
 
       }
